@@ -118,11 +118,11 @@ public class Load_World : MonoBehaviour {
 	public bool Rerender;
 
 	// By nation number; without spaces they begin the nation's field names
-	public string[] Nations = {"", "Trenton Ville", "Aztec", "Inca", "Britain", "France", "Portugal", "Spain", "Denmark", "Russia"};
+	string[] Nations = {"", "Trenton Ville", "Aztec", "Inca", "Britain", "France", "Portugal", "Spain", "Denmark", "Russia"};
 	// By terrain digit
-	public int[] Values = {2, 2, 4, 5, 3, 2, 1, 1, 0, 0};
+	int[] Values = {2, 2, 4, 5, 3, 2, 1, 1, 0, 0};
 	// By EventNumber
-	public int[] Event_Years = {0, 1520, 1530, 1550, 1560, 1680, 1700, 1600};
+	int[] Event_Years = {0, 1520, 1530, 1550, 1560, 1680, 1700, 1600};
 
 	void Start () {
 		for (int i = 0; i < World_Terrain.Length; i++) {
