@@ -96,12 +96,6 @@ public class Camera_Move : MonoBehaviour {
 	
 	private float targetaspect;
 	
-	/// <summary>
-	/// Only rewritten just before the year label is drawn each OnGUI call, so it always holds the
-	/// current year.
-	/// </summary>
-	public string Temporary_Save;  /// TEMP for year display
-	public int Temporary_Save2; /// TEMP for integers to strings
 	
 	void Start() {
 
@@ -543,8 +537,7 @@ public class Camera_Move : MonoBehaviour {
 		DisplayText.fontSize = Screen.width/30;
 		
 		
-		Temporary_Save =  Load_World.year.ToString();
-		GUI.Label(new Rect(Screen.width - Screen.width/2.3f, 0, Screen.width, Screen.height / 8 ), Temporary_Save, DisplayText);
+		GUI.Label(new Rect(Screen.width - Screen.width/2.3f, 0, Screen.width, Screen.height / 8 ), Load_World.year.ToString(), DisplayText);
 		
 		// The font size is derived from the bar height minus part of the width, to fit the numbers
 		// beside the icons. On a very narrow or very short screen this can reach zero or below.
