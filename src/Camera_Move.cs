@@ -91,7 +91,6 @@ public class Camera_Move : MonoBehaviour {
 	/// wherever the mouse was last seen.
 	/// </summary>
 	private bool Previous_Mouse_Down;
-	private float Position_X;
 	
 	
 	private float targetaspect;

@@ -7,7 +7,6 @@ public class Country_Tile : MonoBehaviour {
     public int Country_Number;
     public Camera_Move Camera_Move;
     public Load_World Load_World;
-    private int test;
 
     void Start () {
 
