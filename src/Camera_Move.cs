@@ -460,10 +460,6 @@ public class Camera_Move : MonoBehaviour {
 			GUI.Label(new Rect(0, Screen.height*3/4, Screen.width, Screen.height / 8 ), "Snowy Mountain", DisplayText);
 			GUI.Label(new Rect(0, Screen.height*13/16, Screen.width, Screen.height / 8 ), "Value 1", DisplayText);
 		}
-		if (Country_Info == 17) {
-			GUI.Label(new Rect(0, Screen.height*3/4, Screen.width, Screen.height / 8 ), "Snowy Mountain", DisplayText);
-			GUI.Label(new Rect(0, Screen.height*13/16, Screen.width, Screen.height / 8 ), "Value 1", DisplayText);
-		}
 		if (Country_Info == 18) {
 			GUI.Label(new Rect(0, Screen.height*3/4, Screen.width, Screen.height / 8 ), "Ice", DisplayText);
 			GUI.Label(new Rect(0, Screen.height*13/16, Screen.width, Screen.height / 8 ), "Value None", DisplayText);
